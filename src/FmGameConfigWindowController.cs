@@ -1,4 +1,5 @@
 using LorroMex.Helper;
+using LorroMex.GameHelper.Data;
 
 namespace LorroMex.GameHelper
 {

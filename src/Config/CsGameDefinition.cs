@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using LorroMex.Helper.IO;
 using LorroMex.Helper.Serialisation;
 using System.Reflection;
+using System.Xml.Serialization;
 
 namespace LorroMex.GameHelper.Config
 {
@@ -230,6 +231,7 @@ namespace LorroMex.GameHelper.Config
     /// Resolved lazily on first read and cached; loading the plug-in assembly happens here, not on
     /// deserialization.
     /// </summary>
+    [XmlIgnore]
     public Type GameControllerType
     {
       get
@@ -251,6 +253,7 @@ namespace LorroMex.GameHelper.Config
     /// Cached like GameControllerType; throws on first read when HasConfiguration is false or the
     /// class cannot be found.
     /// </summary>
+    [XmlIgnore]
     public Type GameConfigType
     {
       get

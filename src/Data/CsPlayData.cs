@@ -863,7 +863,7 @@ namespace LorroMex.GameHelper.Data
 			   {
 					// Laufe durch alle Anwender Ergebnisse
 				   if (entry.Date.Date == date.Date && 
-							entry.CheckSuccess(!onlySuccess) == true &&
+							entry.CheckSuccess(onlySuccess) == true &&
 							entry.CheckVariation(variationId) == true)  
 					{
 						if (maxValue == null || maxValue.CompareTo(entry) < 0)
@@ -889,7 +889,7 @@ namespace LorroMex.GameHelper.Data
 			   {
 					// Laufe durch alle Anwender Ergebnisse
 				   if (entry.Date.Date >= since.Date && 
-							entry.CheckSuccess(!onlySuccess) == true &&
+							entry.CheckSuccess(onlySuccess) == true &&
 							entry.CheckVariation(variationId) == true)  
 					{
 						if (maxValue == null || maxValue.CompareTo(entry) < 0)
@@ -1001,10 +1001,9 @@ namespace LorroMex.GameHelper.Data
 					// Create and Add if not exists
 				   if (entries.ContainsKey(key) == false)
 				   {
-					   // A new bucket starts as an empty result object and is never filled, so a
-					   // key that matches only once yields an empty object; later matches replace
-					   // it with a clone only when it compares lower.
-					   data = entry.GetResultObject();
+					   // A new bucket starts as a clone of its first entry; later matches replace
+					   // it with their clone when it compares lower.
+					   data = entry.Clone();
 					   entries.Add(key, data);
 					   data.Counter = 1;
 					}

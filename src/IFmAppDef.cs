@@ -1,0 +1,9 @@
+namespace LorroMex.GameHelper
+{
+    /// <summary>
+    /// Definition der laufenden Anwendung, wird an FmGameConfig.GetGameConfig übergeben.
+    /// </summary>
+    public interface IFmAppDef
+    {
+    }
+}
