@@ -131,7 +131,7 @@ namespace LorroMex.GameHelper.Tests
             Assert.Equal(3, results.GetUserDataCollection("a").Count);
 
             results.ChangeUserId("b", "c");
-            Assert.Equal(1, results.GetUserDataCollection("c").Count);
+            Assert.Single(results.GetUserDataCollection("c"));
             results.DeleteUser("a");
             Assert.Equal("c", ((CsPlayDataBase)Assert.Single(results)).UserID);
         }
