@@ -94,8 +94,9 @@ namespace LorroMex.GameHelper
         /// </summary>
         public static void Load(FmAppPath fmPath)
         {
-            if (File.Exists(GetPath(fmPath)))
-                Data = (FmApplicationConfig)FmXmlSerializer.Deserialize(GetPath(fmPath), typeof(FmApplicationConfig));
+            string path = GetPath(fmPath);
+            if (File.Exists(path))
+                Data = (FmApplicationConfig)FmXmlSerializer.Deserialize(path, typeof(FmApplicationConfig));
             else
                 Data = new FmApplicationConfig();
         }
