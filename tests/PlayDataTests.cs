@@ -2,16 +2,12 @@ using System;
 using System.Collections.Generic;
 using LorroMex.GameHelper.Data;
 using Xunit;
+using static LorroMex.GameHelper.Tests.TestEnvironment;
 
 namespace LorroMex.GameHelper.Tests
 {
     public class PlayDataTests
     {
-        private static CsPlayResultPoints Points(string userId, float points, int daysAgo = 0, int variation = 0, bool successful = true)
-        {
-            return TestEnvironment.Points(userId, points, daysAgo, variation, successful);
-        }
-
         private static CsPlayDataCollectionBase Collection(params CsPlayDataBase[] entries)
         {
             CsPlayDataCollectionBase collection = new CsPlayDataCollectionBase();
