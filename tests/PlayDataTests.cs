@@ -24,17 +24,29 @@ namespace LorroMex.GameHelper.Tests
         }
 
         [Fact]
-        public void ResultsAndPlayTimesAreRecordedPerGame()
+        public void ResultsAndPlayTimesAreRecordedPerGameAndSaved()
         {
-            CsPlayResultPoints result = Points("u", 5);
+            CsApplicationData.Data = CsApplicationData.CreateInitializedApplicationData();
+            CsPlayResultPoints result = Points("u", 5, 1);
             FmPlayDataInsert.InsertEntry("u", result, 9101, true);
-            FmPlayDataInsert.AddPlayTime(9101, "u", TimeSpan.FromMinutes(5));
-
+            FmPlayDataInsert.InsertEntry("v", Points("v", 7, successful: false), 9102, true);
+            FmPlayDataInsert.AddPlayTime(9101, "u", TimeSpan.FromMinutes(4));
             Assert.Same(result, Assert.Single(FmPlayDataQuery.GetGamePlayResults(9101)));
+
+            FmAppPath appPath = NewAppPath();
+            Assert.True(FmApplicationDataIO.Save(CsApplicationData.Data, appPath));
+            CsApplicationData.Data = FmApplicationDataIO.Load(FmApplicationDataIO.GetPath(appPath), FmApplicationDataIO.GetBackupPath(appPath));
+
+            CsPlayResultPoints first = Assert.IsType<CsPlayResultPoints>(Assert.Single(FmPlayDataQuery.GetGamePlayResults(9101)));
+            Assert.Equal(new List<float> { 5 }, first.Values);
+            Assert.Equal("u", first.UserID);
+            Assert.Equal(result.Date, first.Date);
+            CsPlayResultPoints second = Assert.IsType<CsPlayResultPoints>(Assert.Single(FmPlayDataQuery.GetGamePlayResults(9102)));
+            Assert.Equal(7, second[0]);
+            Assert.False(second.Successful);
             CsPlayTime time = Assert.IsType<CsPlayTime>(Assert.Single(FmPlayDataQuery.GetGamePlayTimes(9101)));
-            Assert.Equal(TimeSpan.FromMinutes(5), time.Duration);
+            Assert.Equal(TimeSpan.FromMinutes(4), time.Duration);
             Assert.Equal("u", time.UserID);
-            Assert.Empty(FmPlayDataQuery.GetGamePlayResults(9102));
             Assert.Empty(FmPlayDataQuery.GetGamePlayTimes(9102));
         }
 

@@ -54,7 +54,7 @@ namespace LorroMex.GameHelper.Tests
         }
 
         /// <summary>
-        /// Fresh settings, two users (current: "Anna") and no results of the points game.
+        /// Fresh settings and application data: two users (current: "Anna") and no results.
         /// </summary>
         public static void Reset()
         {
@@ -63,7 +63,12 @@ namespace LorroMex.GameHelper.Tests
             FmGlobalUsers.CreateNewUser("Anna");
             FmGlobalUsers.CreateNewUser("Bert");
             FmGlobalUsers.SetCurrentUserFromUsername("Anna");
-            FmPlayDataQuery.GetGamePlayResults(PointsGameId).Clear();
+        }
+
+        public static FmAppPath NewAppPath()
+        {
+            string root = Path.Combine(Root, Path.GetRandomFileName());
+            return new FmAppPath(Path.Combine(root, "System"), Path.Combine(root, "User"));
         }
 
         public static string UserId(string name)

@@ -7,12 +7,6 @@ namespace LorroMex.GameHelper.Tests
 {
     public class UserTests
     {
-        private static FmAppPath NewAppPath()
-        {
-            string root = Path.Combine(TestEnvironment.Root, Path.GetRandomFileName());
-            return new FmAppPath(Path.Combine(root, "System"), Path.Combine(root, "User"));
-        }
-
         [Fact]
         public void UsersAreCreatedAndLookedUp()
         {
@@ -49,7 +43,7 @@ namespace LorroMex.GameHelper.Tests
         public void ApplicationDataIsSavedAndLoaded()
         {
             TestEnvironment.Reset();
-            FmAppPath appPath = NewAppPath();
+            FmAppPath appPath = TestEnvironment.NewAppPath();
             FmGlobalUsers.SetCurrentUserFromUsername("Bert");
             CsApplicationData saved = CsApplicationData.Data;
             int counter = saved.AppCounter;
@@ -67,7 +61,7 @@ namespace LorroMex.GameHelper.Tests
         public void MissingApplicationDataIsRecoveredFromTheBackup()
         {
             TestEnvironment.Reset();
-            FmAppPath appPath = NewAppPath();
+            FmAppPath appPath = TestEnvironment.NewAppPath();
             FmApplicationDataIO.Save(CsApplicationData.Data, appPath);
             FmGlobalUsers.CreateNewUser("Carla");
             FmApplicationDataIO.Save(CsApplicationData.Data, appPath);
@@ -81,7 +75,7 @@ namespace LorroMex.GameHelper.Tests
         [Fact]
         public void WithoutFilesTheDataStartsWithOneDefaultUser()
         {
-            FmApplicationDataIO.LoadIntoStaticDataMember(NewAppPath());
+            FmApplicationDataIO.LoadIntoStaticDataMember(TestEnvironment.NewAppPath());
             Assert.Equal(1, FmGlobalUsers.NumUser);
             Assert.Equal("Common.AnwenderOhneNamen", FmGlobalUsers.CurrentUser.Name);
             Assert.Equal(1, CsApplicationData.Data.AppCounter);

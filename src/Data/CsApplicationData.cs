@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace LorroMex.GameHelper.Data
@@ -5,8 +6,10 @@ namespace LorroMex.GameHelper.Data
 	/// <summary>
 	/// Die gespeicherten Daten der Anwendung.
 	/// </summary>
-	// The users sit in an ArrayList, so the serializer must be told about CsUser.
+	// The users and results sit in ArrayLists, so the serializer must be told about their types.
 	[XmlInclude(typeof(CsUser))]
+	[XmlInclude(typeof(CsPlayResultPoints))]
+	[XmlInclude(typeof(CsPlayTime))]
 	public class CsApplicationData
 	{
 		/// <summary>Die geladenen Daten der Anwendung</summary>
@@ -22,6 +25,13 @@ namespace LorroMex.GameHelper.Data
 			get { return users; }
 			set { users = value; }
 		} private CsUserCollection users = new CsUserCollection();
+
+		/// <summary>Die Resultate und Spielzeiten je Spiel</summary>
+		public List<CsGamePlayData> GamePlayData
+		{
+			get { return gamePlayData; }
+			set { gamePlayData = value; }
+		} private List<CsGamePlayData> gamePlayData = new List<CsGamePlayData>();
 
 		/// <summary>Wurden die Daten schon einmal gespeichert?</summary>
 		public bool IsEverSaved

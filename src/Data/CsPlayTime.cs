@@ -7,6 +7,9 @@ namespace LorroMex.GameHelper.Data
 	/// </summary>
 	public class CsPlayTime : CsPlayDataBase
 	{
+		public CsPlayTime()
+		{
+		}
 		public CsPlayTime(string userId) : base(userId)
 		{
 		}

@@ -1,21 +1,16 @@
-using System.Collections.Generic;
-
 namespace LorroMex.GameHelper.Data
 {
 	/// <summary>
-	/// Zugriff auf die Resultate und Spielzeiten der Spiele.
+	/// Zugriff auf die Resultate und Spielzeiten der Spiele in den Daten der Anwendung.
 	/// </summary>
 	public class FmPlayDataQuery
 	{
-		private static Dictionary<int, CsPlayDataCollectionBase> gamePlayResults = new Dictionary<int, CsPlayDataCollectionBase>();
-		private static Dictionary<int, CsPlayDataCollectionBase> gamePlayTimes = new Dictionary<int, CsPlayDataCollectionBase>();
-
 		/// <summary>
 		/// Liefert die Resultate des Spiels; die Collection wird beim ersten Zugriff angelegt.
 		/// </summary>
 		public static CsPlayDataCollectionBase GetGamePlayResults(int gameId)
 		{
-			return Get(gamePlayResults, gameId);
+			return Get(gameId).Results;
 		}
 
 		/// <summary>
@@ -23,14 +18,19 @@ namespace LorroMex.GameHelper.Data
 		/// </summary>
 		public static CsPlayDataCollectionBase GetGamePlayTimes(int gameId)
 		{
-			return Get(gamePlayTimes, gameId);
+			return Get(gameId).PlayTimes;
 		}
 
-		private static CsPlayDataCollectionBase Get(Dictionary<int, CsPlayDataCollectionBase> collections, int gameId)
+		private static CsGamePlayData Get(int gameId)
 		{
-			if (!collections.ContainsKey(gameId))
-				collections.Add(gameId, new CsPlayDataCollectionBase());
-			return collections[gameId];
+			CsGamePlayData game = CsApplicationData.Data.GamePlayData.Find(entry => entry.GameId == gameId);
+			if (game == null)
+			{
+				game = new CsGamePlayData();
+				game.GameId = gameId;
+				CsApplicationData.Data.GamePlayData.Add(game);
+			}
+			return game;
 		}
 	}
 }
