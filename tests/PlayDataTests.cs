@@ -95,6 +95,7 @@ namespace LorroMex.GameHelper.Tests
             Assert.Equal(12, results.GetMaxValueInPeriod(DateTime.Now.AddDays(-2), "a", -1, true)[0]);
             Assert.Equal(40, results.GetMaxValueInPeriod(DateTime.Now.AddDays(-2), "a", -1, false)[0]);
             Assert.Equal(9, results.GetMiddleValue(DateTime.Now.AddDays(-2), "a", true)[0]);
+            Assert.Equal(0, results.GetMiddleValue(DateTime.Now.AddDays(-5), "a", true).FloatLevel);
         }
 
         [Fact]

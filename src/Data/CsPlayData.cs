@@ -838,9 +838,9 @@ namespace LorroMex.GameHelper.Data
 			}
 			if (middleValue == null)
 				return null;
-			// If nothing matched, CounterNum stays 0 and the division yields NaN or Infinity in
-			// the returned values.
-			middleValue.Div(CounterNum);
+			// If nothing matched, the empty accumulator is returned undivided.
+			if (CounterNum > 0)
+				middleValue.Div(CounterNum);
 			middleValue.Date = Date;
 			middleValue.UserID = UserID;
 			return middleValue;
