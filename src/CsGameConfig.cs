@@ -27,7 +27,7 @@ namespace LorroMex.GameHelper
     /// <summary>
     /// Selects a variant; matched against FmGameVariation.Id.
     /// </summary>
-    public int VariationNumber { get { return variationNumber; } set { variationNumber = value; ; } }
+    public int VariationNumber { get { return variationNumber; } set { variationNumber = value; } }
 
     public FmGameConfig() : base() { }
 
@@ -87,7 +87,7 @@ namespace LorroMex.GameHelper
         throw new Exception(string.Format("Zur GameId '{0}' wurde kein GameDefinition gefunden",gameId));
       }
       // Passes shared and user directories together; which one is read is decided below.
-      FmGameConfig result = (FmGameConfig)CreateGameConfigObject(def.GameConfigType, userId, FmAppPath.Data.UserApplicationDataPath, FmAppPath.Data.GetUserConfigPath(userId));
+      FmGameConfig result = CreateGameConfigObject(def.GameConfigType, userId, FmAppPath.Data.UserApplicationDataPath, FmAppPath.Data.GetUserConfigPath(userId));
 
       if (FmApplicationConfig.Data.SaveUserSettingsInConfigFile)
       {

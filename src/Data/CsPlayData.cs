@@ -1013,7 +1013,7 @@ namespace LorroMex.GameHelper.Data
 						data.Counter++;
 					   // only store biggest performance
 					   if (data.CompareTo(entry) < 0)
-						  entries[key] = entry.Clone() as CsPlayDataBase;
+						  entries[key] = entry.Clone();
 					}
 				}
 			}
