@@ -322,7 +322,7 @@ namespace LorroMex.GameHelper.Config
     {
       if (MayAllVariationsBeShownTogether)
       {
-        return -1;
+        return FmGameVariation.AllVariationsId;
       }
       return variationId;
     }

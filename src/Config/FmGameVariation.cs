@@ -30,7 +30,7 @@ namespace LorroMex.GameHelper.Config
 
     private static FmGameVariation CreateAllVariationsEntry()
     {
-      return new FmGameVariation() { Id = -1, Name = "Alle Varianten", Description = "Alle Varianten" };
+      return new FmGameVariation() { Id = AllVariationsId, Name = "Alle Varianten", Description = "Alle Varianten" };
     }
 
     public override string ToString()
