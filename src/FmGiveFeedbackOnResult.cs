@@ -117,57 +117,56 @@ namespace LorroMex.GameHelper
             if (IsNewAbsoluteHighscore(result, gameId, variationId))
             {
                 // Kompliment! Du bist die Beste
-                string feedback1 = FmRandom.GetRandom<string>(LocCommonGame.Translated.SuccessAbsoluteRecord1, LocCommonGame.Translated.SuccessAbsoluteRecord2,
+                string feedback = FmRandom.GetRandom<string>(LocCommonGame.Translated.SuccessAbsoluteRecord1, LocCommonGame.Translated.SuccessAbsoluteRecord2,
                     LocCommonGame.Translated.SuccessAbsoluteRecord3, LocCommonGame.Translated.SuccessAbsoluteRecord4);
                 // Every praise plays the same voice clip; only the text varies at random among
                 // four choices.
                 FmAudioPlayer.Play(EFmAudioChannel.VoiceOnly, "feedback");
-                gameController.ShowTextFeedback(EFmFeedbackType.AbsoluteRecord, feedback1);
+                gameController.ShowTextFeedback(EFmFeedbackType.AbsoluteRecord, feedback);
             }
             else if (IsNewPersonalHighscore(result.UserID, result, gameId, variationId))
             {
-                string feedbacks2;
-                feedbacks2 = FmRandom.GetRandom<string>(LocCommonGame.Translated.SuccessPersonalRecord1, LocCommonGame.Translated.SuccessPersonalRecord2,
+                string feedback = FmRandom.GetRandom<string>(LocCommonGame.Translated.SuccessPersonalRecord1, LocCommonGame.Translated.SuccessPersonalRecord2,
                     LocCommonGame.Translated.SuccessPersonalRecord3, LocCommonGame.Translated.SuccessPersonalRecord4);
 
                 FmAudioPlayer.Play(EFmAudioChannel.VoiceOnly, "feedback");
-                gameController.ShowTextFeedback(EFmFeedbackType.PersonalAbsoluteRecord, feedbacks2);
+                gameController.ShowTextFeedback(EFmFeedbackType.PersonalAbsoluteRecord, feedback);
             }
             else if (IsNewMonthlyHighscore(result.UserID, result, gameController.GameDef.Id, variationId))
             {
-                string feedbacks2 = FmRandom.GetRandom<string>(LocCommonGame.Translated.SuccessPersonalMonthlyRecord1, LocCommonGame.Translated.SuccessPersonalMonthlyRecord2,
+                string feedback = FmRandom.GetRandom<string>(LocCommonGame.Translated.SuccessPersonalMonthlyRecord1, LocCommonGame.Translated.SuccessPersonalMonthlyRecord2,
                     LocCommonGame.Translated.SuccessPersonalMonthlyRecord3, LocCommonGame.Translated.SuccessPersonalMonthlyRecord4);
 
                 FmAudioPlayer.Play(EFmAudioChannel.VoiceOnly, "feedback");
                 // Monthly, weekly and daily records share one feedback type and differ only in
                 // their text.
-                gameController.ShowTextFeedback(EFmFeedbackType.PersonalRelativeRekord, feedbacks2);
+                gameController.ShowTextFeedback(EFmFeedbackType.PersonalRelativeRekord, feedback);
             }
             else if (IsNewWeeklyHighscore(result.UserID, result, gameController.GameDef.Id, variationId))
             {
 
-                string feedbacks2 = FmRandom.GetRandom(LocCommonGame.Translated.SuccessPersonalWeeklyRecord1, LocCommonGame.Translated.SuccessPersonalWeeklyRecord2,
+                string feedback = FmRandom.GetRandom(LocCommonGame.Translated.SuccessPersonalWeeklyRecord1, LocCommonGame.Translated.SuccessPersonalWeeklyRecord2,
                     LocCommonGame.Translated.SuccessPersonalWeeklyRecord3, LocCommonGame.Translated.SuccessPersonalWeeklyRecord4);
 
                 FmAudioPlayer.Play(EFmAudioChannel.VoiceOnly, "feedback");
-                gameController.ShowTextFeedback(EFmFeedbackType.PersonalRelativeRekord, feedbacks2);
+                gameController.ShowTextFeedback(EFmFeedbackType.PersonalRelativeRekord, feedback);
 
             }
             else if (IsNewDailyHighscore(result.UserID, result, gameController.GameDef.Id, variationId))
             {
-                string feedbacks2 = FmRandom.GetRandom(LocCommonGame.Translated.SuccessPersonalDailyRecord1, LocCommonGame.Translated.SuccessPersonalDailyRecord2,
+                string feedback = FmRandom.GetRandom(LocCommonGame.Translated.SuccessPersonalDailyRecord1, LocCommonGame.Translated.SuccessPersonalDailyRecord2,
                     LocCommonGame.Translated.SuccessPersonalDailyRecord3, LocCommonGame.Translated.SuccessPersonalDailyRecord4);
 
                 FmAudioPlayer.Play(EFmAudioChannel.VoiceOnly, "feedback");
-                gameController.ShowTextFeedback(EFmFeedbackType.PersonalRelativeRekord, feedbacks2);
+                gameController.ShowTextFeedback(EFmFeedbackType.PersonalRelativeRekord, feedback);
             }
             else if (IsGoodResultForFirstRun(result.UserID, result, gameId,variationId, gameController))
             {
-                string feedbacks2 = FmRandom.GetRandom(LocCommonGame.Translated.SuccessGoodStart1, LocCommonGame.Translated.SuccessGoodStart2,
+                string feedback = FmRandom.GetRandom(LocCommonGame.Translated.SuccessGoodStart1, LocCommonGame.Translated.SuccessGoodStart2,
                     LocCommonGame.Translated.SuccessGoodStart3, LocCommonGame.Translated.SuccessGoodStart4);
 
                 FmAudioPlayer.Play(EFmAudioChannel.VoiceOnly, "feedback");
-                gameController.ShowTextFeedback(EFmFeedbackType.Encouragement, feedbacks2);
+                gameController.ShowTextFeedback(EFmFeedbackType.Encouragement, feedback);
             }
         }
     }
