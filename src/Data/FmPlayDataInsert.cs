@@ -16,9 +16,9 @@ namespace LorroMex.GameHelper.Data
 		}
 		public static void AddPlayTime(int gameId, string userId, TimeSpan duration)
 		{
-			CsPlayTime Stunde = new CsPlayTime(userId);
-			Stunde.Duration = duration;
-			FmPlayDataQuery.GetGamePlayTimes(gameId).Add(Stunde);
+			CsPlayTime playTime = new CsPlayTime(userId);
+			playTime.Duration = duration;
+			FmPlayDataQuery.GetGamePlayTimes(gameId).Add(playTime);
 		}
 	}
 }
